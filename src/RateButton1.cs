@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class RateButton1 : MonoBehaviour {
+	
+	public void rate () {
+		PlaySound.PlayOnce (GameObject.FindGameObjectWithTag ("Sounds").transform.GetComponents<AudioSource> () [0]);
+		FlurryAndroid.logEvent ("Rate game (end)");
+		PlayerPrefs.SetInt ("rate" , 1);
+		PlayerPrefs.Save ();
+		Application.OpenURL ("market://details?id=com.example.game");
+	}
+}

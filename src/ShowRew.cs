@@ -1,0 +1,26 @@
+/*
+ * Plays a Unity rewarded video when either ad network has one ready and the button shows the
+ * watch-ad sprite.
+ */
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Advertisements;
+
+public class ShowRew : MonoBehaviour {
+    private Sprite sprite;
+    public Waterfall waterfall;
+
+    public void showR()
+    {
+        sprite = GetComponent<Image>().sprite;
+        if (Advertisement.isReady("rewardedVideoZone") || ChartboostSDK.Chartboost.hasRewardedVideo(ChartboostSDK.CBLocation.HomeScreen))
+        {
+            // The sprite check means a press while the buy sprite is showing never plays an ad.
+            if (sprite.name == "btn_watch_ad")
+            {
+				FlurryAndroid.logEvent ("Reward video");
+                waterfall.showUnity();
+            }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class cartIcons : MonoBehaviour {
+
+    public List<Sprite> cart_icons;
+}
