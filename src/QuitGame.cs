@@ -22,30 +22,30 @@ public class QuitGame : MonoBehaviour {
         // 500, 300 and 100 achievements in one call.
         if (ScoreManager.score >= 5000)
         {
-            PlayGameServices.unlockAchievement("ACHIEVEMENT_ID_5000", true);
+            PlayGameServices.unlockAchievement("YOUR_ACHIEVEMENT_ID_5000", true);
         }
         if (ScoreManager.score >= 2000)
         {
-            PlayGameServices.unlockAchievement("ACHIEVEMENT_ID_2000", true);
+            PlayGameServices.unlockAchievement("YOUR_ACHIEVEMENT_ID_2000", true);
         }
         if (ScoreManager.score >= 1000)
         {
-            PlayGameServices.unlockAchievement("ACHIEVEMENT_ID_1000", true);
+            PlayGameServices.unlockAchievement("YOUR_ACHIEVEMENT_ID_1000", true);
         }
         if (ScoreManager.score >= 500)
         {
-            PlayGameServices.unlockAchievement("ACHIEVEMENT_ID_500", true);
+            PlayGameServices.unlockAchievement("YOUR_ACHIEVEMENT_ID_500", true);
         }
         if (ScoreManager.score >= 300)
         {
-            PlayGameServices.unlockAchievement("ACHIEVEMENT_ID_300", true);
+            PlayGameServices.unlockAchievement("YOUR_ACHIEVEMENT_ID_300", true);
         }
         if (ScoreManager.score >= 100)
         {
-            PlayGameServices.unlockAchievement("ACHIEVEMENT_ID_100", true);
+            PlayGameServices.unlockAchievement("YOUR_ACHIEVEMENT_ID_100", true);
         }
 
-        PlayGameServices.submitScore("LEADERBOARD_ID", ScoreManager.score, "");
+        PlayGameServices.submitScore("YOUR_LEADERBOARD_ID", ScoreManager.score, "");
 
         GameObject p = GameObject.FindGameObjectWithTag("Player");
         // best keeps the larger of the stored value and the raw player x, not the metre score;

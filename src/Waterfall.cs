@@ -38,7 +38,7 @@ public class Waterfall : MonoBehaviour {
     void DisplayMetricsAndroid()
     {
         if (Application.platform != RuntimePlatform.Android) {
-            whichAd = Mathf.Min(Screen.height,Screen.width)/(Mathf.Max(163, Screen.dpi)*163);
+            whichAd = Mathf.Min(Screen.height,Screen.width)/(Mathf.Max(163, Screen.dpi)/163);
             return;
         }
 
@@ -69,6 +69,10 @@ public class Waterfall : MonoBehaviour {
         adsTimer = GetComponent<AdsTimer> ();
 
         intReady = false;
+        MoPub.onInterstitialLoadedEvent -= interstitialLoaded;
+        MoPub.onInterstitialLoadedEvent += interstitialLoaded;
+        ChartboostSDK.Chartboost.didCompleteRewardedVideo -= rewardedVideoCompleted;
+        ChartboostSDK.Chartboost.didCompleteRewardedVideo += rewardedVideoCompleted;
        
         Camera.main.transform.GetComponent<pradinisPoslinkis> ().AdjustStart ();
 
@@ -111,6 +115,24 @@ public class Waterfall : MonoBehaviour {
         FlurryAndroid.setContinueSessionMillis(5000);
         FlurryAndroid.onStartSession("YOUR_FLURRY_API_KEY", false, false);
 
+    }
+
+    static void interstitialLoaded(string adUnit)
+    {
+        intReady = true;
+    }
+
+    static void rewardedVideoCompleted(ChartboostSDK.CBLocation location)
+    {
+        if (ScoreManager.cont) {
+            GameObject.FindGameObjectWithTag ("cont").transform.GetComponent<continueGame> ().contAd ();
+        } else {
+            PlayerPrefs.SetInt ("cash", PlayerPrefs.GetInt ("cash") + Waterfall.reward);
+            PlayerPrefs.Save ();
+            GameObject.FindGameObjectWithTag ("MP").GetComponent<Waterfall> ().updateCash ();
+            GameObject.FindGameObjectWithTag("AddGold").transform.GetComponent<Animator> ().Play ("gold_plus", -1, 0.0f);
+            PlaySound.PlayOnce (GameObject.FindGameObjectWithTag ("Sounds").transform.GetComponents<AudioSource> () [9]);
+        }
     }
 
     public static void showInterstitial()
