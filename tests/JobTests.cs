@@ -85,7 +85,9 @@ public class JobTests : Game
     [Fact]
     public void Spawn_RocksGoldAndBombsAheadOfTheCamera()
     {
-        Ride(300);
+        Ride(140);
+        Assert.Empty(GameObject.FindGameObjectsWithTag("gold"));
+        Run("frames 160");
         GameObject[] gold = GameObject.FindGameObjectsWithTag("gold");
         Assert.InRange(gold.Length, 5, 14);
         Assert.All(gold, g => Assert.True(g.transform.position.x >= 150));
