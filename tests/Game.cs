@@ -34,9 +34,10 @@ public abstract class Game
     // Starts a run and rides it for the frames given; Crash ends it on a bomb.
     protected void Ride(int frames) => Run("frames 2", "click Play", "frames " + frames);
     protected void Crash() => Run("touch bomb Player", "frames 1");
-    // Back to the menu with the scene loaded anew, as Quit does.
+    // Back to the menu with the scene loaded anew, as Quit does, once the services have started.
     protected void Reload()
     {
+        Run("frames 2");
         SceneManager.LoadScene(0);
         Run("frames 2");
     }

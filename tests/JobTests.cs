@@ -215,7 +215,8 @@ public class JobTests : Game
     public void Chest_ForHundredGoldWinsACart()
     {
         PlayerPrefs.SetInt("cash", 150);
-        Run("frames 2", "click ChestButton", "frames 2");
+        Reload();
+        Run("click ChestButton", "frames 2");
         int won = PlayerPrefs.GetInt("scart");
         Assert.InRange(won, 1, 7);
         Assert.Equal(1, PlayerPrefs.GetInt("cart" + won));

@@ -78,7 +78,8 @@ public class RuleTests : Game
     public void CartToggle_IgnoredWhileTheChestIsOpen()
     {
         PlayerPrefs.SetInt("cash", 100);
-        Run("frames 2", "click ChestButton");
+        Reload();
+        Run("click ChestButton");
         int won = PlayerPrefs.GetInt("scart");
         Get<toggleCart>("Menu").toggleC("forward");
         Assert.Equal(won, PlayerPrefs.GetInt("scart"));
@@ -165,7 +166,7 @@ public class RuleTests : Game
         Screen.width = 2560;
         Screen.height = 1600;
         Screen.dpi = 320;
-        Reload();
+        Run("frames 2");
         Application.platform = RuntimePlatform.WindowsEditor;
         Reload();
         Assert.Equal(2, Count("interstitial loaded for YOUR_MOPUB_TABLET_AD_UNIT_ID"));
