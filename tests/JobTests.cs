@@ -99,7 +99,7 @@ public class JobTests : Game
     [Fact]
     public void CollectGold_AddsRunGoldAndPlaysThePick()
     {
-        Ride(400);
+        Ride(300);
         Run("touch golden Player");
         Assert.Equal(1, ScoreManager.gold);
         Assert.Contains("sound: gold", Out);
@@ -124,7 +124,7 @@ public class JobTests : Game
     public void EndWindow_BanksGoldAndOffersTheGift()
     {
         PlayerPrefs.SetInt("cash", 5);
-        Ride(400);
+        Ride(300);
         Run("touch golden Player");
         Crash();
         Assert.Equal(6, PlayerPrefs.GetInt("cash"));
