@@ -90,7 +90,7 @@ namespace UnityEngine
         public void Play() => isPlaying = true;
     }
 
-    public enum ForceMode2D { Force, Impulse }
+    public enum ForceMode2D { Force }
 
     public class Rigidbody2D : Component
     {

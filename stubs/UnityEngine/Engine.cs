@@ -12,8 +12,8 @@ namespace UnityEngine
     {
         public static List<GameObject> scene = new List<GameObject>();
         public static Dictionary<int, Action> builders = new Dictionary<int, Action>();
-        public static float time;
-        public static int frame;
+        internal static float time;
+        internal static int frame;
         internal static bool loading;
         internal static List<Timer> timers = new List<Timer>();
         internal const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;

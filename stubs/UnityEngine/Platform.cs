@@ -21,7 +21,7 @@ namespace UnityEngine
         public static float dpi;
     }
 
-    public enum RuntimePlatform { Android, IPhonePlayer, WindowsEditor }
+    public enum RuntimePlatform { Android, WindowsEditor }
 
     public static class Application
     {
