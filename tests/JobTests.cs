@@ -148,6 +148,7 @@ public class JobTests : Game
         Assert.False(Shows("EndWindow"));
         Run("frames 300");
         Assert.True(Body.transform.position.x > x);
+        Assert.True(Get<AddRail>("Managers").enabled);
         Assert.True(ScoreManager.score >= score);
     }
 
