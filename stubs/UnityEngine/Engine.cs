@@ -70,11 +70,11 @@ namespace UnityEngine
         }
 
         static IEnumerable<MonoBehaviour> Running() =>
-            scene.ToArray().SelectMany(g => g.components.OfType<MonoBehaviour>().ToArray()).Where(b => b.on);
+            scene.ToArray().SelectMany(g => g.components.OfType<MonoBehaviour>().ToArray()).Where(b => b.on && !b.destroyed);
 
         static void Update(string name)
         {
-            foreach (MonoBehaviour b in Running()) if (b.on && b.started && !b.destroyed) Call(b, name);
+            foreach (MonoBehaviour b in Running()) if (b.started) Call(b, name);
         }
 
         static void RunTimers(bool endOfFrame)
@@ -96,7 +96,7 @@ namespace UnityEngine
             Time.deltaTime = Time.timeScale / 60f;
             time += Time.deltaTime;
             foreach (MonoBehaviour b in Running())
-                if (b.on && !b.started && !b.destroyed) { b.started = true; Call(b, "Start"); }
+                if (!b.started) { b.started = true; Call(b, "Start"); }
             if (Time.timeScale > 0)
             {
                 Update("FixedUpdate");
