@@ -236,10 +236,12 @@ public class JobTests : Game
         ChartboostSDK.Chartboost.noFill = true;
         Reload();
         Assert.Equal("btn_watch_ad", Get<Image>("ChestButton").sprite.name);
-        Run("click ChestButton");
+        Run("click ChestButton", "frames 1");
         Assert.Equal(20, PlayerPrefs.GetInt("cash"));
         Assert.Equal("20", Get<Text>("Cash").text);
         Assert.Equal("gold_plus", Get<Animator>("GoldEffect").state);
+        Assert.True(Get<Image>("ChestButton").enabled);
+        Assert.Equal("btn_watch_ad", Get<Image>("ChestButton").sprite.name);
     }
 
     [Fact]

@@ -43,7 +43,7 @@ public class RuleTests : Game
         PlayerPrefs.SetInt("cash", 60);
         Ride(660);
         Crash();
-        Run("click WatchVideo");
+        Run("click WatchVideo", "frames 1");
         Assert.Contains("Chartboost: video shown at GameOver", Out);
         Assert.False(Shows("EndWindow"));
         Assert.Equal(60, PlayerPrefs.GetInt("cash"));
@@ -54,7 +54,7 @@ public class RuleTests : Game
     {
         UnityEngine.Advertisements.Advertisement.isSupported = false;
         Reload();
-        Run("click ChestButton");
+        Run("click ChestButton", "frames 1");
         Assert.Contains("Chartboost: video shown at HomeScreen", Out);
         Assert.Equal(20, PlayerPrefs.GetInt("cash"));
         Assert.Equal("20", Get<Text>("Cash").text);

@@ -1,4 +1,5 @@
-// Stand-in for Unity Ads: once initialised, the rewarded zone is ready, and a shown video finishes.
+// Stand-in for Unity Ads: once initialised, the rewarded zone is ready, and a shown video finishes:
+// resultCallback gets Finished in the next frame, once the video has closed.
 // isSupported is the switch a test may clear to model a device without Unity Ads.
 using System;
 
@@ -29,7 +30,7 @@ namespace UnityEngine.Advertisements
         public static void Show(string zone, ShowOptions options)
         {
             Console.WriteLine("Unity Ads: video shown in " + zone);
-            options.resultCallback(ShowResult.Finished);
+            VideoClose.After(() => options.resultCallback(ShowResult.Finished));
         }
     }
 }

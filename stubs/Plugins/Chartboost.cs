@@ -1,6 +1,6 @@
 // Stand-in for the Chartboost rewarded-video plugin: a cached location has a video, and showing it
-// plays it and raises the completed event with its location. noFill is the switch a test may set to
-// model a network with no video.
+// plays it and raises the completed event with its location in the next frame, once the video has
+// closed. noFill is the switch a test may set to model a network with no video.
 using System;
 using System.Collections.Generic;
 
@@ -26,7 +26,7 @@ namespace ChartboostSDK
         public static void showRewardedVideo(CBLocation location)
         {
             Console.WriteLine("Chartboost: video shown at " + location);
-            didCompleteRewardedVideo?.Invoke(location);
+            VideoClose.After(() => didCompleteRewardedVideo?.Invoke(location));
         }
     }
 }
