@@ -26,7 +26,7 @@ public class AddRock : MonoBehaviour {
 			{
 				GameObject clone = Instantiate ( rock , new Vector3 ( rockStepTemp + rockStep , Random.Range( -10.8f , -5.3f ) , 0 ) , Quaternion.identity ) as GameObject;
 				
-				if((Random.Range( 0f , 100f ) + 100f ) > 100)
+				if((Random.Range( 0f , 100f ) + tikimybe ) > 100)
 				{
 					clone.transform.localScale = new Vector3( Random.Range( 1f , maxScaleX ) , Random.Range( 1f , 1.4f ) , 1f);
 				}
@@ -41,7 +41,7 @@ public class AddRock : MonoBehaviour {
 			{
 				GameObject clone = Instantiate ( rock , new Vector3 ( rockStepTemp + rockStep , Random.Range( 5.3f , 10.8f ) , 0 ) , Quaternion.identity ) as GameObject;
 				
-				if((Random.Range( 0f , 100f ) + 100f ) > 100)
+				if((Random.Range( 0f , 100f ) + tikimybe ) > 100)
 				{
 					clone.transform.localScale = new Vector3( Random.Range( 1f , maxScaleX ) , Random.Range( -1.4f , -1f ) , 1f );
 				}

@@ -23,7 +23,7 @@ public class continueGame : MonoBehaviour {
         if (m.a >= 1 || ad == true) {
             GameObject.FindGameObjectWithTag ("endW").transform.GetComponent<EndWind> ().retry = true;
             PlaySound.PlayOnce (GameObject.FindGameObjectWithTag ("Sounds").transform.GetComponents<AudioSource> () [0]);
-            if (ScoreManager.cont == false && ad == false) {
+            if (ad == false) {
                 FlurryAndroid.logEvent ("Continue price");
                 PlayerPrefs.SetInt ("cash", PlayerPrefs.GetInt ("cash") - 50);
                 PlayerPrefs.Save ();

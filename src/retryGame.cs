@@ -33,6 +33,7 @@ public class retryGame : MonoBehaviour {
 		}else{
 			last.SetActive(false);
 		}
+		best.SetActive(PlayerPrefs.GetFloat("best")>0);
 		last.transform.position= new Vector3(PlayerPrefs.GetFloat("last"), 0, 0);
 		best.transform.position= new Vector3(PlayerPrefs.GetFloat("best"), 0, 0);
 

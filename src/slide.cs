@@ -40,7 +40,7 @@ public class slide : MonoBehaviour {
 		sound.pitch=1+rigid.velocity.magnitude*0.02f;
 		if (transform.position.x>0){//backline
 			if (kiekRear+kiekFront>0 && Time.timeScale>0){
-				sound.volume=Mathf.Lerp(sound.volume,100,0.3f);
+				sound.volume=Mathf.Lerp(sound.volume,1,0.3f);
 			}else{//kad kitu nesimaisytu vakus kai sustoja
 				sound.volume=Mathf.Lerp (sound.volume,0,0.3f);
 			}
