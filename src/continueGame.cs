@@ -103,7 +103,7 @@ public class continueGame : MonoBehaviour {
             ar.newY = ar.pos = creator.transform.position;
 
             while (ar.initPos.x < creator.transform.position.x - 3.2f) {
-                GameObject newObj = (GameObject)Instantiate(rail, new Vector3(ar.initPos.x, ar.newY.y, 0f), Quaternion.identity) as GameObject;
+                GameObject newObj = (GameObject)Instantiate(rail, new Vector3(ar.initPos.x, ar.newY.y, 0f), Quaternion.identity);
                 newObj.transform.localScale = new Vector3(ar.step/3.2f,1f,1f);
                 ar.initPos.x += ar.step;
             }

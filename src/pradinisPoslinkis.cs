@@ -11,7 +11,7 @@ public class pradinisPoslinkis : MonoBehaviour {
 	private void Start () {
 		lastScreenW = Screen.width;
 		lastScreenH = Screen.height;
-		ratio=((float)Screen.width)/((float)Screen.height);
+		ratio=(float)Screen.width/Screen.height;
 		// Example: a 4:3 screen gives a ratio of 1.333, so (1.8 - 1.333) * 4.7 ≈ 2.19 units left.
 		// A ratio above 1.8 gives a negative shift, which moves the camera right.
 		paslinkti=(1.8f-ratio)*paslinkimoKoef;
@@ -28,7 +28,7 @@ public class pradinisPoslinkis : MonoBehaviour {
 				// The old shift is added back first, so the new one replaces it instead of
 				// stacking.
 				Camera.main.transform.position = new Vector3(Camera.main.transform.position.x + paslinkti, Camera.main.transform.position.y, Camera.main.transform.position.z);
-				ratio=((float)Screen.width)/((float)Screen.height);
+				ratio=(float)Screen.width/Screen.height;
 				paslinkti=(1.8f-ratio)*paslinkimoKoef;
 				Camera.main.transform.position = new Vector3(Camera.main.transform.position.x - paslinkti, Camera.main.transform.position.y, Camera.main.transform.position.z);
 				lastScreenW = Screen.width;

@@ -63,7 +63,7 @@ public class retryGame : MonoBehaviour {
 			PlayGameServices.unlockAchievement("YOUR_ACHIEVEMENT_ID_100", true);
 		}
 
-		PlayGameServices.submitScore("YOUR_LEADERBOARD_ID", (long) ScoreManager.score, "");
+		PlayGameServices.submitScore("YOUR_LEADERBOARD_ID", ScoreManager.score, "");
 
 		ScoreManager.score = 0;
 		ScoreManager.gold=0;
