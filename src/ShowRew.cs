@@ -7,16 +7,14 @@ using UnityEngine.UI;
 using UnityEngine.Advertisements;
 
 public class ShowRew : MonoBehaviour {
-    private Sprite sprite;
     public Waterfall waterfall;
 
     public void showR()
     {
-        sprite = GetComponent<Image>().sprite;
         if (Advertisement.isReady("rewardedVideoZone") || ChartboostSDK.Chartboost.hasRewardedVideo(ChartboostSDK.CBLocation.HomeScreen))
         {
             // The sprite check means a press while the buy sprite is showing never plays an ad.
-            if (sprite.name == "btn_watch_ad")
+            if (GetComponent<Image>().sprite.name == "btn_watch_ad")
             {
 				FlurryAndroid.logEvent ("Reward video");
                 waterfall.showUnity();

@@ -15,8 +15,7 @@ public class continueAd : MonoBehaviour {
     }
 
     public void watch() {
-        Color m = GetComponent<Image> ().color;
-        if (m.a >= 1) {
+        if (GetComponent<Image> ().color.a >= 1) {
             ScoreManager.cont = true;
 
             int tip = UnityEngine.Random.Range (1, 3);

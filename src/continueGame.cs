@@ -19,8 +19,7 @@ public class continueGame : MonoBehaviour {
 
     public void cont(bool ad)
     {
-        Color m = GetComponent<Image> ().color;
-        if (m.a >= 1 || ad == true) {
+        if (GetComponent<Image> ().color.a >= 1 || ad == true) {
             GameObject.FindGameObjectWithTag ("endW").transform.GetComponent<EndWind> ().retry = true;
             PlaySound.PlayOnce (GameObject.FindGameObjectWithTag ("Sounds").transform.GetComponents<AudioSource> () [0]);
             if (ad == false) {

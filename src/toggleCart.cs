@@ -39,8 +39,7 @@ public class toggleCart : MonoBehaviour {
         {
             foreach (GameObject cart in GameObject.FindGameObjectsWithTag("cart"))
             {
-                SpriteRenderer[] children = cart.transform.GetComponentsInChildren<SpriteRenderer>();
-                foreach (SpriteRenderer c in children)
+                foreach (SpriteRenderer c in cart.transform.GetComponentsInChildren<SpriteRenderer>())
                 {
                     // Locked carts are drawn as opaque black silhouettes.
                     c.color = new Color32(0, 0, 0, 255);
@@ -53,8 +52,7 @@ public class toggleCart : MonoBehaviour {
         {
             foreach (GameObject cart in GameObject.FindGameObjectsWithTag("cart"))
             {
-                SpriteRenderer[] children = cart.transform.GetComponentsInChildren<SpriteRenderer>();
-                foreach (SpriteRenderer c in children)
+                foreach (SpriteRenderer c in cart.transform.GetComponentsInChildren<SpriteRenderer>())
                 {
                     c.color = new Color32(255, 255, 255, 255);
                 }
