@@ -22,29 +22,29 @@ public class EndWind : MonoBehaviour {
 	void calcTime()
 	{
 		// kiek laiko liko iki naujo reward popup
-		TimeSpan nowTime = DateTime.Parse ( PlayerPrefs.GetString ("laikas") ) - DateTime.UtcNow;
+		TimeSpan timeLeft = DateTime.Parse ( PlayerPrefs.GetString ("laikas") ) - DateTime.UtcNow;
 		
 		string hours = string.Empty;
 		string minutes = string.Empty;
-		if ( nowTime.Minutes < 10 )
+		if ( timeLeft.Minutes < 10 )
 		{
-			minutes = "0" + nowTime.Minutes.ToString();
+			minutes = "0" + timeLeft.Minutes.ToString();
 		}
 		else
 		{
-			minutes = nowTime.Minutes.ToString();
+			minutes = timeLeft.Minutes.ToString();
 		}
 		
-		if ( nowTime.Hours < 10 )
+		if ( timeLeft.Hours < 10 )
 		{
-			hours = "0" + nowTime.Hours.ToString();
+			hours = "0" + timeLeft.Hours.ToString();
 		}
 		else
 		{
-			hours = nowTime.Hours.ToString();
+			hours = timeLeft.Hours.ToString();
 		}
 		
-		if ( nowTime.Minutes <= 0 && nowTime.Hours <= 0 )
+		if ( timeLeft.Minutes <= 0 && timeLeft.Hours <= 0 )
 		{
 			nextGift.transform.GetChild(1).GetComponent<UnityEngine.UI.Text>().text = hours + ":" + minutes;
 		}

@@ -75,24 +75,24 @@ public class ToggleSprite : MonoBehaviour {
 
                 anim.Play("skrynia", -1, 0f);
                 anim1.Play("win", -1, 0f);
-                // The integer Range excludes 8, so some is 1 to 7 and carts[0] is never picked;
-                // carts needs at least 8 entries.
-                int some = UnityEngine.Random.Range(1, 8);
+                // The integer Range excludes 8, so cartIndex is 1 to 7 and carts[0] is never
+                // picked; carts needs at least 8 entries.
+                int cartIndex = UnityEngine.Random.Range(1, 8);
                 
-                main_sprite.transform.GetComponent<SpriteRenderer>().sprite = carts[some];
+                main_sprite.transform.GetComponent<SpriteRenderer>().sprite = carts[cartIndex];
                 // GetInt gives 0 for an unowned cart, so a new cart is marked 1 with winlose 7,
                 // and a repeat cart gets 10.
-                if (PlayerPrefs.GetInt("cart" + some) <= 0)
+                if (PlayerPrefs.GetInt("cart" + cartIndex) <= 0)
                 {
                     grabSound1.winlose = 7;
-                    PlayerPrefs.SetInt("cart"+some, 1);
+                    PlayerPrefs.SetInt("cart"+cartIndex, 1);
                 }
                 else 
                 {
                     grabSound1.winlose = 10;
                 }
 
-                PlayerPrefs.SetInt("scart", some);
+                PlayerPrefs.SetInt("scart", cartIndex);
                 PlayerPrefs.Save();
             }
         }

@@ -5,12 +5,12 @@ public class Tweet : MonoBehaviour {
 	
 	public void tweetScore () {
 		FlurryAndroid.logEvent ("Share");
-		string append = ( "I survived " + ScoreManager.score + "m!" + " " + "SURVIVAL EXPRESS: market://details?id=com.example.game" + " " + "@ExampleStudio" + " " + "#GooglePlay" + " " + "#gamedev" + " " + "#indiedev" + " " + "#omg" + " " + "#epic");
+		string message = ( "I survived " + ScoreManager.score + "m!" + " " + "SURVIVAL EXPRESS: market://details?id=com.example.game" + " " + "@ExampleStudio" + " " + "#GooglePlay" + " " + "#gamedev" + " " + "#indiedev" + " " + "#omg" + " " + "#epic");
 		PlaySound.PlayOnce (GameObject.FindGameObjectWithTag ("Sounds").transform.GetComponents<AudioSource> () [0]);
 		
-		string name = "SurvivalExpress.png";
-		Application.CaptureScreenshot (name);
-		string path = System.IO.Path.Combine(Application.persistentDataPath, name);
+		string fileName = "SurvivalExpress.png";
+		Application.CaptureScreenshot (fileName);
+		string path = System.IO.Path.Combine(Application.persistentDataPath, fileName);
 		print ( System.IO.File.Exists( path ) + ": " + path );
 		
 		AndroidJavaClass clsIntent = new AndroidJavaClass("android.content.Intent");
@@ -21,7 +21,7 @@ public class Tweet : MonoBehaviour {
 		AndroidJavaClass uriClass = new AndroidJavaClass ("android.net.Uri");
 		AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("parse","file://" + path);
 		
-		objIntent.Call<AndroidJavaObject>("putExtra", clsIntent.GetStatic<string>("EXTRA_TEXT"), append);
+		objIntent.Call<AndroidJavaObject>("putExtra", clsIntent.GetStatic<string>("EXTRA_TEXT"), message);
 		objIntent.Call<AndroidJavaObject>("putExtra", clsIntent.GetStatic<string>("EXTRA_STREAM"), uriObject);
 		objIntent.Call<AndroidJavaObject>("setType", "*/*");
 		

@@ -33,8 +33,8 @@ public class continueGame : MonoBehaviour {
             ScoreManager.gold = 0;
 
             cart = GameObject.FindGameObjectWithTag ("cart").transform;
-            foreach (var go in cart.GetComponentsInChildren<SpriteRenderer>()) {
-                go.enabled = true;
+            foreach (var sr in cart.GetComponentsInChildren<SpriteRenderer>()) {
+                sr.enabled = true;
             }
 
 
@@ -111,8 +111,8 @@ public class continueGame : MonoBehaviour {
 
             Camera.main.transform.GetComponent<CameraFollow> ().lerpTo = true;
 
-            foreach (var go in creator.transform.GetComponentsInChildren<SpriteRenderer>()) {
-                go.enabled = false;
+            foreach (var sr in creator.transform.GetComponentsInChildren<SpriteRenderer>()) {
+                sr.enabled = false;
             }
         }
     }

@@ -16,9 +16,9 @@ public class retryGame : MonoBehaviour {
 		GameObject.FindGameObjectWithTag ("Sounds").transform.GetComponents<AudioSource>()[5].volume=100;
 		Waterfall.skaitliukas++;
 		FlurryAndroid.logEvent("Retry");
-		Dictionary<string,string> articleParams =new Dictionary<string,string>();
-		articleParams.Add("Distance",""+ScoreManager.score);
-		FlurryAndroid.logEvent("Game over",articleParams);
+		Dictionary<string,string> parameters =new Dictionary<string,string>();
+		parameters.Add("Distance",""+ScoreManager.score);
+		FlurryAndroid.logEvent("Game over",parameters);
 		background.transform.localScale=new Vector3(1,1,1);
 		GameObject pas=GameObject.FindGameObjectWithTag("Player");
 		// Best is updated before last is overwritten. Example: best 120 and a run ending at x 80
