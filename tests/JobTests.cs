@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job of DESIGN.md's list, in its order.
+// One test for each thing the game does for a player, from launch to the links.
 public class JobTests : Game
 {
     [Fact]
